@@ -1,0 +1,135 @@
+using System;
+using UnityEngine;
+using UnityGameApp;
+
+namespace Assets.Scripts.World
+{
+    /// <summary>
+    /// Builds the water level by placing one random barrier every 7.5 units of z, using the
+    /// inherited BarriersPrefabs and maxZ.
+    /// </summary>
+    public class WaterLevelCreator : BaseWorldCreator
+    {
+        protected override void CreateLandscape()
+        {
+            CreateBorders();
+        }
+
+        /// <summary>
+        /// Uses BarriersPrefabs indices 0 to 5, so the list needs at least six entries.
+        /// </summary>
+        private void CreateBorders()
+        {
+            // Holds the previous pick. 0 means there is none yet, so the first slot may take any
+            // kind.
+            int flag = 0;
+            // Slots sit at z = 10, 17.5, 25, ... while below maxZ. A maxZ of 100 gives 12 slots.
+            for (float z = 10; z < maxZ; z += 7.5f)
+            {
+                // Integer Random.Range excludes its upper bound, so this yields 1 to 8.
+                int randomB = UnityEngine.Random.Range(1, 9);
+
+                // A repeat is bumped by one, so neighbouring slots never get the same kind. A
+                // repeated 8 becomes 9.
+                if (flag != 0 && randomB == flag)
+                {
+                    randomB++;
+                }
+
+                flag = randomB;
+
+                if (randomB == 1)
+                {
+                    CreateSmallFullBarrier(z);
+                }
+                else if (randomB == 2)
+                {
+                    CreateRightHeightBarrier(z);
+                }
+                else if (randomB == 3)
+                {
+                    CreateLeftHeightBarrier(z);
+                }
+                else if (randomB == 4)
+                {
+                    CreateHightLeftBarrier(z);
+                }
+                else if (randomB == 5)
+                {
+                    CreateHightRightBarrier(z);
+                }
+                else if (randomB == 6)
+                {
+                    CreateHightCenterBarrier(z);
+                }
+                else if (randomB == 7)
+                {
+                    CreateWoodMoveBarrier(z);
+                }
+                else if (randomB == 8)
+                {
+                    CreateRotateWoodBarrier(z);
+                }
+                else if (randomB == 9 && GameManager.instance.Settings.Difficulty == Assets.Scripts.Common.Difficulties.Hard)
+                {
+                    // Reached only when a repeated 8 was bumped to 9 on Hard. Otherwise a 9 leaves
+                    // the slot empty.
+                    CreateWoodArcBarrier(z);
+                }
+
+
+            }
+        }
+
+        private void CreateRightHeightBarrier(float z)
+        {
+            // Rotation comes from BarriersPrefabs[0], not from the prefab being placed.
+            var borderLevel = (GameObject)UnityEngine.Object.Instantiate(BarriersPrefabs[1], new UnityEngine.Vector3(0.5f, 0, z), BarriersPrefabs[0].transform.rotation);
+        }
+
+        private void CreateLeftHeightBarrier(float z)
+        {
+            var borderLevel = (GameObject)UnityEngine.Object.Instantiate(BarriersPrefabs[1], new UnityEngine.Vector3(-0.5f, 0, z), BarriersPrefabs[0].transform.rotation);
+        }
+
+        private void CreateSmallFullBarrier(float z)
+        {
+            var borderLevel = (GameObject)UnityEngine.Object.Instantiate(BarriersPrefabs[0], new UnityEngine.Vector3(0, 0, z), UnityEngine.Quaternion.identity);
+
+        }
+
+        private void CreateWoodMoveBarrier(float z)
+        {
+            var borderLevel = (GameObject)UnityEngine.Object.Instantiate(BarriersPrefabs[4], new UnityEngine.Vector3(0, 0, z), UnityEngine.Quaternion.identity);
+
+        }
+
+        private void CreateHightLeftBarrier(float z)
+        {
+            var borderLevel = (GameObject)UnityEngine.Object.Instantiate(BarriersPrefabs[2], new UnityEngine.Vector3(-0.6f, 0, z), UnityEngine.Quaternion.identity);
+
+        }
+
+        private void CreateHightRightBarrier(float z)
+        {
+            var borderLevel = (GameObject)UnityEngine.Object.Instantiate(BarriersPrefabs[2], new UnityEngine.Vector3(0.6f, 0, z), UnityEngine.Quaternion.identity);
+
+        }
+
+        private void CreateHightCenterBarrier(float z)
+        {
+            var borderLevel = (GameObject)UnityEngine.Object.Instantiate(BarriersPrefabs[2], new UnityEngine.Vector3(0f, 0, z), UnityEngine.Quaternion.identity);
+
+        }
+
+        private void CreateRotateWoodBarrier(float z)
+        {
+            var borderLevel = (GameObject)UnityEngine.Object.Instantiate(BarriersPrefabs[5], new UnityEngine.Vector3(0, 0.34f, z), UnityEngine.Quaternion.identity);
+        }
+
+        private void CreateWoodArcBarrier(float z)
+        {
+            var borderLevel = (GameObject)UnityEngine.Object.Instantiate(BarriersPrefabs[3], new UnityEngine.Vector3(0, 0, z), UnityEngine.Quaternion.identity);
+        }
+    }
+}
