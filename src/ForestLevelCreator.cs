@@ -1,5 +1,6 @@
 using Assets.Scripts.Common;
 using UnityEngine;
+using UnityGameApp;
 
 public class ForestLevelCreator : Assets.Scripts.World.BaseWorldCreator
 {    

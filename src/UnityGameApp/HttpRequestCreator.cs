@@ -10,7 +10,7 @@ namespace UnityGameApp
     {
         public WebRequest Create(Uri uri)
         {
-            return new HttpWebRequest(uri);
+            return WebRequest.CreateHttp(uri);
         }
     }
 }

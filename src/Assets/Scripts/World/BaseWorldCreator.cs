@@ -2,6 +2,7 @@ using Assets.Scripts.Common;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnityGameApp;
 
 namespace Assets.Scripts.World {
     /// <summary>

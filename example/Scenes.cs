@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Example
+{
+    /// <summary>
+    /// The placeholder scenes by the names the game loads.
+    /// </summary>
+    public static class Scenes
+    {
+        private static readonly Dictionary<string, Action> Builders = new Dictionary<string, Action>
+        {
+            { "Start", MenuScenes.Start },
+        };
+
+        public static void Build(string name)
+        {
+            if (Builders.TryGetValue(name, out var build))
+            {
+                build();
+            }
+            else
+            {
+                Debug.LogError("No scene called " + name);
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace UnityGameApp
+{
+    public enum SoundMode
+    {
+        SoundOn,
+        SoundOff
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for Google Mobile Ads' AdSize: a banner's size.
+namespace GoogleMobileAds.Api
+{
+    public class AdSize
+    {
+    }
+}
