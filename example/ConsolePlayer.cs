@@ -49,6 +49,14 @@ namespace Example
         }
 
         /// <summary>
+        /// One more frame after an input, so that a scene it loads has started when looked at.
+        /// </summary>
+        private void Settle()
+        {
+            Frames(1);
+        }
+
+        /// <summary>
         /// frames N, click NAME, type NAME TEXT, choose NAME INDEX, swipe left|right|up|down, tap,
         /// key NAME or look.
         /// </summary>
@@ -75,6 +83,7 @@ namespace Example
                         field.text = firstSpace < 0 ? "" : argument.Substring(firstSpace + 1);
                     }
                     Frames(1);
+                    Settle();
                     break;
                 case "choose":
                     var dropdown = Find<Dropdown>(lastSpace < 0 ? argument : argument.Substring(0, lastSpace));
@@ -83,6 +92,7 @@ namespace Example
                         dropdown.value = int.Parse(argument.Substring(lastSpace + 1));
                     }
                     Frames(1);
+                    Settle();
                     break;
                 case "swipe":
                     Swipe(argument);
@@ -95,6 +105,7 @@ namespace Example
                     Input.SetKey(key, true);
                     Frames(1);
                     Input.SetKey(key, false);
+                    Settle();
                     break;
                 case "look":
                     Look();
@@ -141,6 +152,7 @@ namespace Example
                 button.onClick.Invoke();
             }
             Frames(1);
+            Settle();
         }
 
         private void Swipe(string direction)
@@ -168,6 +180,7 @@ namespace Example
             }
             Press(TouchPhase.Ended, start + offset);
             Input.touches = new Touch[0];
+            Settle();
         }
 
         private void Press(TouchPhase phase, Vector2 position)

@@ -50,13 +50,16 @@ namespace Example
         }
 
         /// <summary>
-        /// A button showing caption, or its name, that calls onClick.
+        /// A button showing caption, or its name, that calls onClick when given.
         /// </summary>
         public static Button Button(string name, Transform parent, UnityAction onClick, string caption = null)
         {
             var button = Make(name, parent).AddComponent<Button>();
             button.gameObject.AddComponent<Image>();
-            button.onClick.AddListener(onClick);
+            if (onClick != null)
+            {
+                button.onClick.AddListener(onClick);
+            }
             Label("Text", button.transform, caption ?? name);
             return button;
         }

@@ -12,6 +12,12 @@ namespace Example
         private static readonly Dictionary<string, Action> Builders = new Dictionary<string, Action>
         {
             { "Start", MenuScenes.Start },
+            { "Settings", MenuScenes.Settings },
+            { "SelectLevel", MenuScenes.SelectLevel },
+            { "NextLevel", MenuScenes.NextLevel },
+            { "GameOver", MenuScenes.GameOver },
+            { "EndGame", MenuScenes.EndGame },
+            { "Pause", MenuScenes.Pause },
         };
 
         public static void Build(string name)

@@ -32,6 +32,15 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Loads a scene and runs it until its scripts have started.
+        /// </summary>
+        protected void Load(string scene)
+        {
+            Application.LoadLevel(scene);
+            Player.Frames(2);
+        }
+
         protected static T Find<T>(string name) where T : Component
         {
             return GameObject.Find(name).GetComponent<T>();

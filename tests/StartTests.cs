@@ -22,8 +22,7 @@ namespace Tests
             var settings = manager.Settings;
             Assert.Equal((4, SoundMode.SoundOff, PlayerTypes.Type2, Difficulties.Hard, 3), (settings.MaxLevel, settings.SoundMode, settings.PlayerType, settings.Difficulty, settings.LastLevel));
 
-            Application.LoadLevel(Screens.Start);
-            Player.Frames(2);
+            Load(Screens.Start);
             Assert.Same(manager, Object.FindObjectsOfType<GameManager>().Single());
             Assert.Same(SoundManagerController.instance, Object.FindObjectsOfType<SoundManagerController>().Single());
 

@@ -65,12 +65,12 @@ namespace UnityGameApp {
         }
 
         /// <summary>
-        /// Swipe left starts play through the base handler, skipping the override below, so the
-        /// typed name is not saved on this path.
+        /// Swipe left starts play through this screen's own handler, which saves the settings
+        /// first.
         /// </summary>
         public override void onLeft()
         {
-            base.PlayButtonClick();
+            PlayButtonClick();
         }
 
         public override void onRight()
@@ -79,11 +79,11 @@ namespace UnityGameApp {
         }
 
         /// <summary>
-        /// Swipe up exits through the base handler, also without SaveSettings.
+        /// Swipe up exits through this screen's own handler, also saving the settings.
         /// </summary>
         public override void onUp()
         {
-            base.ExitButtonClick();
+            ExitButtonClick();
         }
 
         public void SelectLevelButtonClick() {
