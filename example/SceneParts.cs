@@ -37,6 +37,17 @@ namespace Example
             return gameObject;
         }
 
+        /// <summary>
+        /// A plain object in the world, not a UI one.
+        /// </summary>
+        public static GameObject Thing(string name, Transform parent, string tag = "Untagged")
+        {
+            var thing = new GameObject(name);
+            thing.transform.SetParent(parent, false);
+            thing.tag = tag;
+            return thing;
+        }
+
         public static Text Label(string name, Transform parent, string text = "")
         {
             var label = Make(name, parent).AddComponent<Text>();
@@ -69,9 +80,7 @@ namespace Example
         /// </summary>
         public static GameObject Box(string name, Transform parent, string tag, Vector3 center, Vector3 size, bool trigger)
         {
-            var box = new GameObject(name);
-            box.transform.SetParent(parent, false);
-            box.tag = tag;
+            var box = Thing(name, parent, tag);
             var collider = box.AddComponent<BoxCollider>();
             collider.center = center;
             collider.size = size;

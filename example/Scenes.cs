@@ -18,6 +18,11 @@ namespace Example
             { "GameOver", MenuScenes.GameOver },
             { "EndGame", MenuScenes.EndGame },
             { "Pause", MenuScenes.Pause },
+            { "Forest", WorldScenes.Build<ForestLevelCreator>(5) },
+            { "Desert", WorldScenes.Build<DesertLevelCreator>(3) },
+            { "Vulcano", WorldScenes.Build<VulcanoLevelCreator>(6) },
+            { "Snow", WorldScenes.Build<SnowLevelCreator>(4) },
+            { "Water", WorldScenes.Build<Assets.Scripts.World.WaterLevelCreator>(6) },
         };
 
         public static void Build(string name)

@@ -133,14 +133,14 @@ namespace UnityGameApp
                 {
                     _levelResults[level - 1] = result;
                 }
+                result = _levelResults[level - 1];
             }
             else
             {
                 _levelResults.Add(result);
             }
 
-            // Always writes the new result, even a lower one, so a worse replay overwrites the
-            // saved best after reload.
+            // Writes the best result, so a worse replay keeps the saved best after reload.
             PlayerPrefs.SetInt(String.Format("Level_{0}", level), result);
         }
 

@@ -493,6 +493,34 @@ namespace UnityGameApp
             }
         }
 
+        /// <summary>
+        /// Receivers of the messages that the player's SwipeHandler2 sends.
+        /// </summary>
+        private void OnSwipeLeft()
+        {
+            MoveLeft();
+        }
+
+        private void OnSwipeRight()
+        {
+            MoveRight();
+        }
+
+        private void OnSwipeUp()
+        {
+            Jump();
+        }
+
+        private void OnSwipeDown()
+        {
+            Slide();
+        }
+
+        private void OnTap()
+        {
+            Tap();
+        }
+
         void ShowFailEffect(Vector3 position)
         {
             // A failure here, such as a prefab without HTSpriteSheet, does not interrupt the death

@@ -80,6 +80,13 @@ namespace UnityGameApp
                 }
                 else if (touch.phase == TouchPhase.Ended)
                 {
+                    // A touch that ends without having swiped is a tap.
+                    if (!hasSwiped)
+                    {
+                        MessageTarget.ForEach(t => {
+                            t.SendMessage(Events.OnTap, SendMessageOptions.DontRequireReceiver);
+                        });
+                    }
                     startTouch = new Touch();
                     hasSwiped = false;
                 }

@@ -90,6 +90,10 @@ namespace Assets.Scripts.World {
             GameObject coinPrefab = GoldCoinPrefab;
             for (int i = 1; i < maxZ; i += 2) {
                 Instantiate(coinPrefab, new Vector3(xCoinDirection, x, i + 0.5f), coinPrefab.transform.rotation);
+                // Counted as placed, before the run may switch the kind of the next coin.
+                if (isGoldCoin)
+                    goldCoinCounter++;
+                else silverCoinCounter++;
                 // The counter starts at 0 and resets to 0, so the first run has 12 coins and later
                 // runs 11.
                 if (xCoinCounter > 10) {                    
@@ -108,10 +112,6 @@ namespace Assets.Scripts.World {
                     xCoinCounter = 0;
                 }
                 xCoinCounter++;
-
-                if (isGoldCoin)
-                    goldCoinCounter++;
-                else silverCoinCounter++;
             }
 
 		    // Gold counts 2 points and silver 1; e.g. 12 gold and 11 silver give 35.
