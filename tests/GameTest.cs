@@ -1,6 +1,10 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Threading;
 using Example;
+using PromoServer;
 using UnityEngine;
 using Xunit;
 
@@ -22,6 +26,42 @@ namespace Tests
             Engine.Reset();
             Engine.SceneBuilder = Scenes.Build;
             Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+        }
+
+        /// <summary>
+        /// Goes online with a promo server of its own, serving the stand-in's files, the settings
+        /// file changed by edit when given.
+        /// </summary>
+        protected IDisposable Online(Func<string, string> edit = null)
+        {
+            var files = Path.Combine(AppContext.BaseDirectory, "PromoServer", "files");
+            var root = Path.Combine(Application.persistentDataPath, "server");
+            foreach (var file in Directory.GetFiles(files, "*", SearchOption.AllDirectories))
+            {
+                var copy = Path.Combine(root, Path.GetRelativePath(files, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            var settings = Path.Combine(root, "_ld", "0", "4_settings.xml");
+            File.WriteAllText(settings, (edit ?? (x => x))(File.ReadAllText(settings)));
+            var server = new PromoSettingsServer(root);
+            WebRequest.DefaultWebProxy = new WebProxy(server.Address);
+            Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+            return server;
+        }
+
+        /// <summary>
+        /// Runs frames until done, for at most ten seconds, as downloads come in.
+        /// </summary>
+        protected void RunUntil(Func<bool> done)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!done())
+            {
+                Assert.True(clock.Elapsed < TimeSpan.FromSeconds(10), "Timed out");
+                Player.Frames(1);
+                Thread.Sleep(5);
+            }
         }
 
         protected void Run(params string[] commands)
