@@ -14,10 +14,9 @@ public class CoinsController : MonoBehaviour
     }
 
     /// <summary>
-    /// Unity does not call a method with this name, so this rotation only runs when invoked
-    /// directly.
+    /// Turns the coin 5 degrees about the world's y axis each frame, after Update.
     /// </summary>
-    void LastUpdate()
+    void LateUpdate()
     {
         gameObject.transform.Rotate(0f, 5f, 0f, Space.World);
     }

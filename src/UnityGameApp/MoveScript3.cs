@@ -44,7 +44,7 @@ namespace UnityGameApp
                         }
                         else if (!swipedSideways && deltaY > 0) //Swipe Down
                         {
-                            CrossPlatformInputManager.SetButtonDown("Space");
+                            CrossPlatformInputManager.SetButtonDown("Crouch");
                         }
                         else if (!swipedSideways && deltaY <= 0) //Swipe Up
                         {
