@@ -1,12 +1,14 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Threading;
 using Example;
 using PromoServer;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 // The engine stand-in is static: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -79,6 +81,14 @@ namespace Tests
         {
             Application.LoadLevel(scene);
             Player.Frames(2);
+        }
+
+        /// <summary>
+        /// The z of each active object so named, nearest first.
+        /// </summary>
+        protected static float[] Depths(string name)
+        {
+            return Object.FindObjectsOfType<Transform>().Where(t => t.gameObject.name == name).Select(t => t.position.z).OrderBy(z => z).ToArray();
         }
 
         protected static T Find<T>(string name) where T : Component

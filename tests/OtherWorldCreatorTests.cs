@@ -10,11 +10,6 @@ namespace Tests
 {
     public class OtherWorldCreatorTests : GameTest
     {
-        private static float[] Z(string name)
-        {
-            return Object.FindObjectsOfType<Transform>().Where(t => t.gameObject.name == name).Select(t => t.position.z).OrderBy(z => z).ToArray();
-        }
-
         [Fact]
         public void WorldCreatorLaysTheTrackUpToItsLevelsEnd()
         {
@@ -36,10 +31,10 @@ namespace Tests
             Player.Frames(1);
 
             Assert.Equal(122f, finish.transform.position.z);
-            Assert.Equal(Enumerable.Range(1, 59).Select(i => 2f * i), Z("Road(Clone)"));
-            Assert.Equal(Enumerable.Range(0, 60).Select(i => 2f * i + 1.5f), Z("GoldCoin(Clone)").Concat(Z("SilverCoin(Clone)")).OrderBy(z => z));
-            Assert.Equal(3, Z("LiveItem(Clone)").Length);
-            Assert.All(Z("LiveItem(Clone)"), z => Assert.InRange(z, 10f, 120f));
+            Assert.Equal(Enumerable.Range(1, 59).Select(i => 2f * i), Depths("Road(Clone)"));
+            Assert.Equal(Enumerable.Range(0, 60).Select(i => 2f * i + 1.5f), Depths("GoldCoin(Clone)").Concat(Depths("SilverCoin(Clone)")).OrderBy(z => z));
+            Assert.Equal(3, Depths("LiveItem(Clone)").Length);
+            Assert.All(Depths("LiveItem(Clone)"), z => Assert.InRange(z, 10f, 120f));
             var blocks = Object.FindObjectsOfType<Transform>().Where(t => t.gameObject.name.StartsWith("Block")).ToArray();
             Assert.Equal(Enumerable.Range(0, 15).Select(i => 10f + 7.5f * i), blocks.Select(b => b.position.z).OrderBy(z => z));
             Assert.All(blocks, b => Assert.Matches("^Block([0-9]|1[01])\\(Clone\\)$", b.gameObject.name));

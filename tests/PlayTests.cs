@@ -25,11 +25,6 @@ namespace Tests
             return GameObject.Find(name) != null;
         }
 
-        private static int Count(string name)
-        {
-            return Object.FindObjectsOfType<Transform>().Count(t => t.gameObject.name == name);
-        }
-
         /// <summary>
         /// Level 1 from the Start screen, its barriers taken away.
         /// </summary>
@@ -58,8 +53,8 @@ namespace Tests
         public void TheHeroWaitsForStartThenRunsChangesLanesJumpsSlidesAndCollects()
         {
             PlayLevelOne();
-            var gold = Count("GoldCoin(Clone)");
-            var silver = Count("SilverCoin(Clone)");
+            var gold = Depths("GoldCoin(Clone)").Length;
+            var silver = Depths("SilverCoin(Clone)").Length;
             Player.Frames(10);
             Assert.Equal(0f, Hero.z);
 
@@ -79,8 +74,8 @@ namespace Tests
             Assert.True(low && high && Hero.z > high.transform.position.z);
 
             Player.Frames(60);
-            var goldTaken = gold - Count("GoldCoin(Clone)");
-            var silverTaken = silver - Count("SilverCoin(Clone)");
+            var goldTaken = gold - Depths("GoldCoin(Clone)").Length;
+            var silverTaken = silver - Depths("SilverCoin(Clone)").Length;
             Assert.True(goldTaken > 0 && silverTaken > 0);
             Assert.Equal(2 * goldTaken + silverTaken, Score.Points);
         }

@@ -9,11 +9,6 @@ namespace Tests
 {
     public class WorldTests : GameTest
     {
-        private static float[] Z(string name)
-        {
-            return Object.FindObjectsOfType<Transform>().Where(t => t.gameObject.name == name).Select(t => t.position.z).OrderBy(z => z).ToArray();
-        }
-
         private static string[] Names(string prefix)
         {
             return Object.FindObjectsOfType<Transform>().Select(t => t.gameObject.name).Where(n => n.StartsWith(prefix)).Distinct().ToArray();
@@ -44,12 +39,12 @@ namespace Tests
 
                     Assert.Equal(world, Application.loadedLevelName);
                     Assert.Equal(end + 2, GameObject.FindGameObjectsWithTag(ItemTags.Finish).Single().transform.position.z);
-                    Assert.Equal(Enumerable.Range(1, end / 2 - 1).Select(i => 2f * i), Z("Road(Clone)"));
-                    var gold = Z("GoldCoin(Clone)");
-                    var silver = Z("SilverCoin(Clone)");
+                    Assert.Equal(Enumerable.Range(1, end / 2 - 1).Select(i => 2f * i), Depths("Road(Clone)"));
+                    var gold = Depths("GoldCoin(Clone)");
+                    var silver = Depths("SilverCoin(Clone)");
                     Assert.Equal(Enumerable.Range(0, end / 2).Select(i => 2f * i + 1.5f), gold.Concat(silver).OrderBy(z => z));
                     Assert.Equal(2 * gold.Length + silver.Length, manager.Score.CurrentLevelMaxPoint);
-                    var lives = Z("LiveItem(Clone)");
+                    var lives = Depths("LiveItem(Clone)");
                     Assert.Equal(3, lives.Length);
                     Assert.InRange(lives[0], 10f, end / 6f * 2);
                     Assert.InRange(lives[1], end / 6f * 3, end / 6f * 4);
