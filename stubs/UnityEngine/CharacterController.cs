@@ -39,7 +39,7 @@ namespace UnityEngine
                 }
                 else
                 {
-                    gameObject.SendMessage("OnControllerColliderHit", new ControllerColliderHit(this, other), SendMessageOptions.DontRequireReceiver);
+                    gameObject.SendMessage("OnControllerColliderHit", new ControllerColliderHit(other), SendMessageOptions.DontRequireReceiver);
                 }
             }
         }

@@ -1,6 +1,4 @@
 // Stand-in for Unity's Component: a part of a GameObject.
-using System;
-
 namespace UnityEngine
 {
     public class Component : Object
@@ -15,11 +13,6 @@ namespace UnityEngine
         public T GetComponent<T>()
         {
             return gameObject.GetComponent<T>();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return gameObject.GetComponent(type);
         }
     }
 }

@@ -3,13 +3,10 @@ namespace UnityEngine
 {
     public class ControllerColliderHit
     {
-        internal ControllerColliderHit(CharacterController controller, Collider collider)
+        internal ControllerColliderHit(Collider collider)
         {
-            this.controller = controller;
             this.collider = collider;
         }
-
-        public CharacterController controller { get; }
 
         public Collider collider { get; }
 

@@ -356,7 +356,7 @@ namespace UnityEngine
             return copy;
         }
 
-        internal static object Remap(object value, IDictionary<Object, Object> map)
+        private static object Remap(object value, IDictionary<Object, Object> map)
         {
             switch (value)
             {

@@ -12,10 +12,6 @@ namespace UnityEngine
         internal bool keep;
         private bool _activeSelf = true;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         /// <summary>
         /// A RectTransform among the types makes the object's transform a RectTransform, as for
         /// UI objects.
@@ -34,11 +30,6 @@ namespace UnityEngine
         public Transform transform { get; }
 
         public string tag { get; set; } = "Untagged";
-
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
 
         public bool activeSelf
         {
