@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
+using Assets.Scripts.Common;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityGameApp;
@@ -205,6 +206,10 @@ namespace Example
             if (hero != null)
             {
                 Console.WriteLine("Hero at " + hero.transform.position);
+                var tags = new[] { ItemTags.EnemytItem, ItemTags.GoldPointItem, ItemTags.SilverPointItem, ItemTags.LiveItem, ItemTags.FinishItem };
+                var ahead = tags.SelectMany(GameObject.FindGameObjectsWithTag).Where(g => g.transform.position.z > hero.transform.position.z)
+                    .OrderBy(g => g.transform.position.z).Take(5);
+                Console.WriteLine("Ahead: " + string.Join(", ", ahead.Select(g => g.tag + " at " + g.transform.position)));
             }
             if (GameManager.instance != null)
             {
