@@ -35,7 +35,7 @@ namespace Example
                     {
                         player.Command(line);
                     }
-                    catch (FormatException)
+                    catch (Exception e) when (e is FormatException || e is ArgumentException)
                     {
                         Console.WriteLine("Not understood: " + line);
                     }
