@@ -88,11 +88,9 @@ namespace UnityEngine
             Broadcast("LateUpdate");
             GUI.Labels.Clear();
             Broadcast("OnGUI");
-            foreach (var due in _destroys.Where(d => d.Time <= Time.time + 1E-4f).ToArray())
-            {
-                _destroys.Remove(due);
-                DestroyNow(due.Target);
-            }
+            var due = _destroys.FindAll(d => d.Time <= Time.time + 1E-4f);
+            _destroys.RemoveAll(d => d.Time <= Time.time + 1E-4f);
+            due.ForEach(d => DestroyNow(d.Target));
             LoadPendingScene();
         }
 
