@@ -122,12 +122,17 @@ namespace Example
         /// </summary>
         private static T Find<T>(string name) where T : MonoBehaviour
         {
-            var found = Object.FindObjectsOfType<T>().FirstOrDefault(w => w.enabled && (w.gameObject.name == name || Caption(w.gameObject) == name));
+            var found = Object.FindObjectsOfType<T>().FirstOrDefault(w => Shows(w, name));
             if (found == null)
             {
                 Console.WriteLine("Nothing visible called " + name);
             }
             return found;
+        }
+
+        private static bool Shows(MonoBehaviour widget, string name)
+        {
+            return widget.enabled && (widget.gameObject.name == name || Caption(widget.gameObject) == name);
         }
 
         private static string Caption(GameObject gameObject)
@@ -138,7 +143,7 @@ namespace Example
 
         private void Click(string name)
         {
-            var toggle = Object.FindObjectsOfType<Toggle>().FirstOrDefault(t => t.gameObject.name == name || Caption(t.gameObject) == name);
+            var toggle = Object.FindObjectsOfType<Toggle>().FirstOrDefault(t => Shows(t, name));
             var button = toggle == null ? Find<Button>(name) : null;
             if (toggle != null)
             {

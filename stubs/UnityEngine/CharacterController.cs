@@ -31,17 +31,7 @@ namespace UnityEngine
             }
             transform.position = end;
             velocity = Time.deltaTime > 0f ? (end - start) / Time.deltaTime : Vector3.zero;
-            foreach (var other in Physics.Overlapping(this))
-            {
-                if (other.isTrigger)
-                {
-                    gameObject.SendMessage("OnTriggerEnter", other, SendMessageOptions.DontRequireReceiver);
-                }
-                else
-                {
-                    gameObject.SendMessage("OnControllerColliderHit", new ControllerColliderHit(other), SendMessageOptions.DontRequireReceiver);
-                }
-            }
+            Physics.Contact(this, "OnControllerColliderHit", other => new ControllerColliderHit(other));
         }
     }
 }

@@ -1,4 +1,5 @@
 // Stand-in for Unity's Physics: gravity, and rays and sphere casts against collider boxes.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -47,12 +48,23 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// The active colliders, outside the mover's own hierarchy, whose boxes overlap its box.
+        /// Tells the mover of each active collider, outside its own hierarchy, whose box overlaps
+        /// its box: OnTriggerEnter for a trigger, else the solid message with its argument.
         /// </summary>
-        internal static Collider[] Overlapping(Collider mover)
+        internal static void Contact(Collider mover, string solidMessage, Func<Collider, object> solidArgument)
         {
             var box = mover.bounds;
-            return Colliders().Where(c => !IsWithin(c.transform, mover.transform) && c.bounds.Intersects(box)).ToArray();
+            foreach (var other in Colliders().Where(c => !IsWithin(c.transform, mover.transform) && c.bounds.Intersects(box)).ToArray())
+            {
+                if (other.isTrigger)
+                {
+                    mover.gameObject.SendMessage("OnTriggerEnter", other, SendMessageOptions.DontRequireReceiver);
+                }
+                else
+                {
+                    mover.gameObject.SendMessage(solidMessage, solidArgument(other), SendMessageOptions.DontRequireReceiver);
+                }
+            }
         }
 
         private static bool IsWithin(Transform transform, Transform root)

@@ -57,17 +57,7 @@ namespace UnityEngine
             {
                 return;
             }
-            foreach (var other in Physics.Overlapping(own))
-            {
-                if (other.isTrigger)
-                {
-                    gameObject.SendMessage("OnTriggerEnter", other, SendMessageOptions.DontRequireReceiver);
-                }
-                else
-                {
-                    gameObject.SendMessage("OnCollisionEnter", new Collision(other), SendMessageOptions.DontRequireReceiver);
-                }
-            }
+            Physics.Contact(own, "OnCollisionEnter", other => new Collision(other));
         }
     }
 }
