@@ -36,6 +36,9 @@ namespace Tests
             Assert.Equal((SoundMode.SoundOn, PlayerTypes.Type1, Difficulties.Hard), (Settings.SoundMode, Settings.PlayerType, Settings.Difficulty));
             Assert.Equal(new[] { true, false, false }, new[] { "PlayerType1", "PlayerType2", "PlayerType3" }
                 .Select(n => GameObject.Find(n).GetComponent<PlayerTypeButtonScript>().IsSelected));
+            Run("choose DifficultyDropdown 2");
+            var dropdown = Find<Dropdown>("DifficultyDropdown");
+            Assert.Equal(("Hard", Difficulties.Hard), (dropdown.options[dropdown.value].text, Settings.Difficulty));
 
             Run("click Leaderboard", "click Rate app", "click Play");
             Assert.True(Printed("Leaderboard shown: YOUR_LEADERBOARD_ID, best none"));

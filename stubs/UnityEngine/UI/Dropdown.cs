@@ -1,5 +1,5 @@
-// Stand-in for Unity UI's Dropdown: its options, and the chosen one, whose change calls
-// onValueChanged.
+// Stand-in for Unity UI's Dropdown: its options, and the chosen one, kept within the options,
+// whose change calls onValueChanged.
 using System.Collections.Generic;
 using UnityEngine.Events;
 
@@ -26,6 +26,7 @@ namespace UnityEngine.UI
             get { return _value; }
             set
             {
+                value = System.Math.Max(0, System.Math.Min(value, options.Count - 1));
                 if (_value == value)
                 {
                     return;
