@@ -22,8 +22,8 @@ public class DesertLevelCreator : Assets.Scripts.World.BaseWorldCreator
     }
 
     private void CreateCactus(Vector3 position) {
-        // Range with ints excludes the upper bound, so the last LandPrefabs entry is never chosen.
-        int s = UnityEngine.Random.Range(0, LandPrefabs.Count - 1);
+        // The int upper bound is exclusive, so Count lets every LandPrefabs entry be chosen.
+        int s = UnityEngine.Random.Range(0, LandPrefabs.Count);
         float scaleTree = 1f;
         var tree = (GameObject)Instantiate(LandPrefabs[s], position, Quaternion.identity);
         tree.transform.localScale = new Vector3(scaleTree, scaleTree, scaleTree);

@@ -25,8 +25,8 @@ public class ForestLevelCreator : Assets.Scripts.World.BaseWorldCreator
     }
 
     private void CreateTree(Vector3 position) {
-        // The last LandPrefabs entry is never used because the int upper bound is exclusive.
-        int s = UnityEngine.Random.Range(0, LandPrefabs.Count - 1);
+        // The int upper bound is exclusive, so Count lets every LandPrefabs entry be chosen.
+        int s = UnityEngine.Random.Range(0, LandPrefabs.Count);
         // Random uniform scale gives trees of different size.
         float scaleTree = UnityEngine.Random.Range(0.3f, 0.5f);
         var tree = (GameObject)Instantiate(LandPrefabs[s], position, Quaternion.identity);

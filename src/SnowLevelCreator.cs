@@ -24,8 +24,8 @@ public class SnowLevelCreator : Assets.Scripts.World.BaseWorldCreator
     }
 
     private void CreateTree(Vector3 position) {
-        // The last LandPrefabs entry is never chosen.
-        int s = UnityEngine.Random.Range(0, LandPrefabs.Count - 1);
+        // The int upper bound is exclusive, so Count lets every LandPrefabs entry be chosen.
+        int s = UnityEngine.Random.Range(0, LandPrefabs.Count);
         var tree = (GameObject)Instantiate(LandPrefabs[s], position, Quaternion.identity);
         tree.AddComponent<RoadBlockController>();
     }

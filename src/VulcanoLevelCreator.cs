@@ -25,8 +25,8 @@ public class VulcanoLevelCreator : Assets.Scripts.World.BaseWorldCreator
     }
 
     private void CreateStone(Vector3 position) {
-        // The exclusive int bound means the last LandPrefabs entry is never used.
-        int s = UnityEngine.Random.Range(0, LandPrefabs.Count - 1);
+        // The int upper bound is exclusive, so Count lets every LandPrefabs entry be chosen.
+        int s = UnityEngine.Random.Range(0, LandPrefabs.Count);
         float scale = UnityEngine.Random.Range(0.5f, 1f);
         var tree = (GameObject)Instantiate(LandPrefabs[s], position, Quaternion.identity);
         tree.transform.localScale = new Vector3(scale, scale, scale);

@@ -52,7 +52,7 @@ namespace Tests
 
                     var hero = GameObject.FindGameObjectsWithTag(ItemTags.Player).Single();
                     Assert.Equal(("Player2(Clone)", 0f, 0f), (hero.name, hero.transform.position.x, hero.transform.position.z));
-                    Assert.Subset(new HashSet<string> { "Land0(Clone)", "Land1(Clone)" }, Names("Land").ToHashSet());
+                    Assert.Equal(world == "Water" ? 0 : 3, Names("Land").Length);
                     Assert.Subset(Enumerable.Range(0, barriers).Select(i => "Barrier" + i + "(Clone)").ToHashSet(), Names("Barrier").ToHashSet());
                     var hardBarrierShown = Names("Barrier" + hardOnly + "(").Any();
                     if (difficulty == Difficulties.Easy)
