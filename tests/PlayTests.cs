@@ -60,6 +60,14 @@ namespace Tests
 
             Run("click Start", "frames 5");
             Assert.True(Hero.z > 0.5f);
+            // A lane change runs at 9 units a second in one routine and costs no distance ahead.
+            var (start, time) = (Hero, Time.time);
+            GameObject.FindGameObjectsWithTag(ItemTags.Player).Single().GetComponent<HeroController2>().MoveRight();
+            Player.Frames(2);
+            Assert.Equal(start.x + 0.6f, Hero.x, 3);
+            Player.Frames(1);
+            Assert.Equal(start.x + 0.7f, Hero.x, 3);
+            Assert.Equal(start.z + 5f * (Time.time - time), Hero.z, 3);
             foreach (var (swipe, lane) in new[] { ("right", 0.7f), ("right", 0.7f), ("left", 0f), ("left", -0.7f), ("left", -0.7f) })
             {
                 Run("swipe " + swipe, "frames 10");

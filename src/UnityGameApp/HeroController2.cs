@@ -88,6 +88,7 @@ namespace UnityGameApp
         private Vector3 center;
         private Vector3 moveDirection;
         private bool moveLeftRight = false;
+        private bool movingLeftRight = false;
         private Vector3 positionLeftRight;
         private Vector3 targetPosition;
 
@@ -123,8 +124,12 @@ namespace UnityGameApp
                 if (positionLeftRight.x > 0.7f || positionLeftRight.x < -.7f)
                 {
                     moveLeftRight = false;
+                    movingLeftRight = false;
                     yield break;
                 }
+
+                // Only x is steered: y and z follow the hero's own run and jump.
+                positionLeftRight = new Vector3(positionLeftRight.x, _transform.position.y, _transform.position.z);
 
                 _transform.position = Vector3.MoveTowards(transform.position, positionLeftRight, Time.deltaTime * speedLeftRight);
 
@@ -132,6 +137,7 @@ namespace UnityGameApp
                 if ((_transform.position) == (positionLeftRight))
                 {
                     moveLeftRight = false;
+                    movingLeftRight = false;
                     yield break;
                 }
 
@@ -151,7 +157,7 @@ namespace UnityGameApp
                 return;
             }
             moveLeftRight = true;
-            // The target is one lane to the right; y and z are taken as they were at the press.
+            // The target is one lane to the right; MoveLeftRight keeps its y and z with the hero.
             positionLeftRight = new Vector3(_transform.position.x + 0.7f, _transform.position.y, _transform.position.z);
         }
 
@@ -211,8 +217,12 @@ namespace UnityGameApp
                 }
             }
             UpdateAnimator();
-            if (moveLeftRight)
+            // One routine a lane change: a press while it runs only moves its target.
+            if (moveLeftRight && !movingLeftRight)
+            {
+                movingLeftRight = true;
                 StartCoroutine(MoveLeftRight());
+            }
 
             _characterController.Move(moveDirection * Time.deltaTime);
             // Once the hero drifts more than 0.4 from posX, that x becomes the new reference and
