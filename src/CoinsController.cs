@@ -23,7 +23,7 @@ public class CoinsController : MonoBehaviour
 
 	void OnTriggerEnter2D(Collider2D trigger)
 	{
-		// Destroys the object that entered, not this coin, after a 0.3 second delay.
-		Destroy(trigger.gameObject, 0.3f);
+		// Destroys this coin, not the object that entered, after a 0.3 second delay.
+		Destroy(gameObject, 0.3f);
 	}
 }

@@ -9,8 +9,8 @@ public class LookAtCameraBehaviour : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (Camera.current == null) return;
+        if (Camera.main == null) return;
         // Keeps its own y, so the object only turns about the vertical axis.
-        this.transform.LookAt(new Vector3(Camera.current.transform.position.x, this.transform.position.y, Camera.current.transform.position.z));
+        this.transform.LookAt(new Vector3(Camera.main.transform.position.x, this.transform.position.y, Camera.main.transform.position.z));
     }
 }

@@ -31,7 +31,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ACoinTurnsEachFrameAndDestroysWhatEntersItsTriggerAfterAMoment()
+        public void ACoinTurnsEachFrameAndIsDestroyedAMomentAfterSomethingEntersItsTrigger()
         {
             var coin = Make<CoinsController>(Vector3.zero);
             Player.Frames(3);
@@ -42,8 +42,8 @@ namespace Tests
             Player.Frames(8);
             Assert.True(visitor && coin);
             Player.Frames(2);
-            Assert.False(visitor);
-            Assert.True(coin);
+            Assert.False(coin);
+            Assert.True(visitor);
         }
 
         [Fact]
@@ -61,7 +61,7 @@ namespace Tests
         [Fact]
         public void LookAtCameraTurnsOnlyAboutY()
         {
-            Make<Camera>(new Vector3(4, 10, 0));
+            Make<Camera>(new Vector3(4, 10, 0)).tag = "MainCamera";
             var looker = Make<LookAtCameraBehaviour>(Vector3.zero);
             Player.Frames(1);
             AssertNear(Vector3.right, looker.transform.forward);

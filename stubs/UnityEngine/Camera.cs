@@ -1,4 +1,4 @@
-// Stand-in for Unity's Camera: the main and current cameras, and screen points taken into the
+// Stand-in for Unity's Camera: the main camera, and screen points taken into the
 // world through a plain orthographic view.
 using System.Linq;
 
@@ -12,11 +12,6 @@ namespace UnityEngine
         public static Camera main
         {
             get { return Cameras().FirstOrDefault(c => c.gameObject.tag == "MainCamera"); }
-        }
-
-        public static Camera current
-        {
-            get { return Cameras().FirstOrDefault(); }
         }
 
         private static Camera[] Cameras()
