@@ -101,6 +101,13 @@ namespace Tests
                 Assert.False(CrossPlatformInputManager.GetButtonDown(button));
                 Touch(TouchPhase.Ended, 540, 960 + 2 * dy);
             }
+            // After a cancelled swipe, the next one presses again.
+            Touch(TouchPhase.Began, 540, 960);
+            Touch(TouchPhase.Moved, 540, 1260);
+            Touch(TouchPhase.Canceled, 540, 1260);
+            Touch(TouchPhase.Began, 540, 960);
+            Touch(TouchPhase.Moved, 540, 660);
+            Assert.True(CrossPlatformInputManager.GetButtonDown("Crouch"));
         }
 
         [Fact]
@@ -125,7 +132,14 @@ namespace Tests
             Run("swipe left", "swipe up", "tap");
             handler.sendLeftMessage = false;
             Run("swipe left");
-            Assert.Equal(new[] { "OnSwipeLeft", "OnSwipeUp", "OnTap" }, recorder.Heard);
+            // A cancelled touch is no tap, and the next touch swipes again.
+            Touch(TouchPhase.Began, 540, 960);
+            Touch(TouchPhase.Moved, 540, 1360);
+            Touch(TouchPhase.Canceled, 540, 1360);
+            Touch(TouchPhase.Began, 540, 960);
+            Touch(TouchPhase.Canceled, 540, 960);
+            Run("swipe up");
+            Assert.Equal(new[] { "OnSwipeLeft", "OnSwipeUp", "OnTap", "OnSwipeUp", "OnSwipeUp" }, recorder.Heard);
         }
 
         [Fact]

@@ -11,9 +11,9 @@ namespace UnityGameApp
         bool hasSwiped;
         Touch initialTouch = new Touch();
 
-        void FixedUpdate() {
-            // A button pressed by a swipe is released on the next physics step, so each swipe acts
-            // as a single press.
+        void Update() {
+            // A button pressed by a swipe is released on the next frame, so each swipe acts as a
+            // single press.
             if (CrossPlatformInputManager.GetButtonDown("Jump")) {
                 CrossPlatformInputManager.SetButtonUp("Jump");
             }
@@ -50,10 +50,10 @@ namespace UnityGameApp
                         {
                             CrossPlatformInputManager.SetButtonDown("Jump");
                         }
-                        // Blocks further swipes from the same touch until Ended resets it.
+                        // Blocks further swipes from the same touch until it ends or is cancelled.
                         hasSwiped = true;
                     }
-                } else if (touch.phase == TouchPhase.Ended) {
+                } else if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
                     initialTouch = new Touch();
                     hasSwiped = false;
                 }

@@ -37,7 +37,7 @@ namespace UnityGameApp
         private Touch startTouch = new Touch();
         private float minDistance = 100f;
 
-        void FixedUpdate() {
+        void Update() {
             foreach (Touch touch in Input.touches) {
                 if (touch.phase == TouchPhase.Began) {
                     startTouch = touch;
@@ -78,10 +78,10 @@ namespace UnityGameApp
                         hasSwiped = true;
                     }
                 }
-                else if (touch.phase == TouchPhase.Ended)
+                else if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
                 {
-                    // A touch that ends without having swiped is a tap.
-                    if (!hasSwiped)
+                    // A touch that ends without having swiped is a tap; a cancelled one only resets.
+                    if (!hasSwiped && touch.phase == TouchPhase.Ended)
                     {
                         MessageTarget.ForEach(t => {
                             t.SendMessage(Events.OnTap, SendMessageOptions.DontRequireReceiver);
