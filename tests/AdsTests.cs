@@ -36,5 +36,16 @@ namespace Tests
                 Assert.DoesNotContain(Engine.Output, l => l.StartsWith("Ad shown") && l != shown);
             }
         }
+
+        [Fact]
+        public void AnAdAskedAfterTheDeviceCameOnlineStillLetsTheNextLevelLoad()
+        {
+            Player.Start();
+            Player.Frames(1);
+            Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+            GameManager.instance.NextLevel();
+            Player.Frames(50);
+            Assert.Equal("Forest", Application.loadedLevelName);
+        }
     }
 }

@@ -40,8 +40,9 @@ namespace UnityGameApp
             }
             else if (instance != this)
             {
-                // A duplicate is destroyed, yet the rest of Awake still runs on it this frame.
+                // A duplicate is destroyed and initialises nothing.
                 Destroy(gameObject);
+                return;
             }
 
             DontDestroyOnLoad(gameObject);
@@ -119,16 +120,17 @@ namespace UnityGameApp
         public void InitAds()
         {
             // The controller is created even offline, but only requested online, so a later
-            // ShowAds may find nothing cached.
+            // ShowAds may find nothing cached; its handlers are attached either way, so that
+            // ShowAds still hears it close.
             _advertisementController = AdvertisementManager.CreateController(_promoSettingsProvider.Settings.AdNetwork);
+            _advertisementController.AdClosed += InterstitialClosed;
+            _advertisementController.AdFailedToLoad += InterstitialAdFailedToLoad;
 
             if (Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork || Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork)
             {
                 if (ADS_ENABLED == true)
                 {
                     _advertisementController.RequestInterstitial();
-                    _advertisementController.AdClosed += InterstitialClosed;
-                    _advertisementController.AdFailedToLoad += InterstitialAdFailedToLoad;
                 }
             }
         }
