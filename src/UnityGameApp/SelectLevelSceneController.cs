@@ -65,13 +65,14 @@ namespace UnityGameApp
 		}
 
 		/// <summary>
-		/// No upper page limit is checked here. The old page is hidden and left in the scene.
+		/// No upper page limit is checked here. The old page is hidden and destroyed.
 		/// </summary>
 		public void UpLevelsClickButton ()
 		{
 			SoundManagerController.instance.PlaySound (Common.Sounds.Click);
 			currentNumber += 1;
 			currentGroup.SetActive (false);
+			Destroy (currentGroup);
 			CreateGroupButons ();
 			DownButton.interactable = currentNumber != 0;
 		}
