@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using ChartboostSDK;
 using GoogleMobileAds.Api;
@@ -37,15 +38,21 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void AnAdAskedAfterTheDeviceCameOnlineStillLetsTheNextLevelLoad()
+        [Theory]
+        [InlineData("GoogleAdMob")]
+        [InlineData("Chartboost")]
+        public void AdsAskedAfterTheDeviceCameOnlineStillLetTheNextLevelsLoad(string network)
         {
+            File.WriteAllText(Path.Combine(Application.persistentDataPath, "settings.xml"), "<applications><application id=\"com.example.princessway\" network=\"" + network + "\" /></applications>");
             Player.Start();
             Player.Frames(1);
             Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-            GameManager.instance.NextLevel();
-            Player.Frames(50);
-            Assert.Equal("Forest", Application.loadedLevelName);
+            foreach (var time in new[] { 1, 2 })
+            {
+                GameManager.instance.NextLevel();
+                Player.Frames(50);
+                Assert.Equal("Forest", Application.loadedLevelName);
+            }
         }
     }
 }

@@ -47,8 +47,8 @@ namespace UnityGameApp
                 else
                 {
                     GameManager.instance.AddToLog("hasInterstitial false: ");
-                    // Starts caching for the next call, since nothing was ready this time.
-                    ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.Default);
+                    // Requests one for the next call, since nothing was ready this time.
+                    RequestInterstitial();
                     AdClosed(this, new EventArgs());
                 }
             }
@@ -62,13 +62,14 @@ namespace UnityGameApp
         }
 
         /// <summary>
-        /// Each call adds the handlers again, so calling this twice raises AdClosed twice per
-        /// close.
+        /// The handlers are attached once, however often this is called.
         /// </summary>
         public void RequestInterstitial()
         {
             ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.Default);
+            ChartboostSDK.Chartboost.didFailToLoadInterstitial -= ChartboostFailToLoadInterstitial;
             ChartboostSDK.Chartboost.didFailToLoadInterstitial += ChartboostFailToLoadInterstitial;
+            ChartboostSDK.Chartboost.didCloseInterstitial -= ChartboostCloseInterstitial;
             ChartboostSDK.Chartboost.didCloseInterstitial += ChartboostCloseInterstitial;
         }
     }
