@@ -21,6 +21,7 @@ namespace Example
             using (var server = new PromoSettingsServer())
             {
                 WebRequest.DefaultWebProxy = new WebProxy(server.Address);
+                ServicePointManager.ServerCertificateValidationCallback = server.Validate;
                 Application.persistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), GameManager.PACKAGE_NAME);
                 Application.internetReachability = args.Contains("--offline") ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;
                 Chartboost.NoFill = InterstitialAd.NoFill = args.Contains("--no-fill");

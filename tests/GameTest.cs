@@ -48,6 +48,7 @@ namespace Tests
             File.WriteAllText(settings, (edit ?? (x => x))(File.ReadAllText(settings)));
             var server = new PromoSettingsServer(root);
             WebRequest.DefaultWebProxy = new WebProxy(server.Address);
+            ServicePointManager.ServerCertificateValidationCallback = server.Validate;
             Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
             return server;
         }

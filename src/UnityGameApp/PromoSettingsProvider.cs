@@ -9,7 +9,7 @@ namespace UnityGameApp
 {
     public class PromoSettingsProvider
     {
-        private const string FILE_LINK = "http://promo-settings.example/_ld/0/4_settings.xml";
+        private const string FILE_LINK = "https://promo-settings.example/_ld/0/4_settings.xml";
         private readonly string _packageName;
         private ApplicationSettings _settings;
         private readonly string filePath;
