@@ -47,12 +47,25 @@ namespace Tests
         }
 
         [Fact]
+        public void OnlineAFailedDownloadKeepsTheSavedFile()
+        {
+            using (Online())
+            {
+                File.Delete(Path.Combine(Application.persistentDataPath, "server", "_ld", "0", "4_settings.xml"));
+                File.WriteAllText(Saved("settings.xml"), "<applications><application id=\"com.example.princessway\" network=\"Chartboost\" /></applications>");
+                Player.Start();
+                RunUntil(() => GameManager.instance.ApplicationSettings != null);
+                Assert.Equal(AdNetworks.Chartboost, GameManager.instance.ApplicationSettings.AdNetwork);
+            }
+        }
+
+        [Fact]
         public void WithNoApplicationForTheGameTheSettingsStayNullAndNoAdStarts()
         {
             using (Online(x => x.Replace("com.example.princessway", "com.example.other")))
             {
                 Player.Start();
-                RunUntil(() => new FileInfo(Saved("settings.xml")).Length > 0);
+                RunUntil(() => File.Exists(Saved("settings.xml")));
                 Thread.Sleep(200);
                 Player.Frames(30);
 

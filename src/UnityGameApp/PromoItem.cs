@@ -99,8 +99,8 @@ namespace UnityGameApp
             var client = new WebClient();
             client.DownloadFileCompleted += DownloadImageCompleted;
             // Runs asynchronously; GetImage falls back to reading the file while this is still in
-            // flight.
-            client.DownloadFileAsync(new Uri(ImageLink), FilePath);
+            // flight. Only a finished download replaces the file.
+            client.DownloadFileAsync(new Uri(ImageLink), FilePath + ".download");
         }
 
         private static bool IsInsideDataFolder(string path)
@@ -124,6 +124,10 @@ namespace UnityGameApp
         private void DownloadImageCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
             // Also runs after a failed download, so an older file left on disk is loaded instead.
+            if (e.Error == null && !e.Cancelled)
+            {
+                File.Copy(FilePath + ".download", FilePath, true);
+            }
             if (IsInsideDataFolder(FilePath) && File.Exists(FilePath))
             {
                 _image = File.ReadAllBytes(FilePath);

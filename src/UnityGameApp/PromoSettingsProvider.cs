@@ -38,9 +38,9 @@ namespace UnityGameApp
                 internetAvaliable = true;
                 var client = new WebClient();
                 client.DownloadFileCompleted += DownloadFileCompleted;
-                // Overwrites the saved settings file; the completion handler runs on a worker
-                // thread, not Unity's main thread.
-                client.DownloadFileAsync(new Uri(FILE_LINK), filePath);
+                // Downloads beside the saved settings file, which only a finished download
+                // replaces; the completion handler runs on a worker thread, not Unity's main thread.
+                client.DownloadFileAsync(new Uri(FILE_LINK), filePath + ".download");
             }
             else
             {
@@ -51,6 +51,10 @@ namespace UnityGameApp
         private void DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
             // Called even when the download failed or was cancelled, falling back to the old file.
+            if (e.Error == null && !e.Cancelled)
+            {
+                File.Copy(filePath + ".download", filePath, true);
+            }
             LoadSetting();
         }
 
