@@ -11,12 +11,7 @@ namespace UnityEngine
 
         public static Camera main
         {
-            get { return Cameras().FirstOrDefault(c => c.gameObject.tag == "MainCamera"); }
-        }
-
-        private static Camera[] Cameras()
-        {
-            return Engine.ActiveObjects().Select(g => g.GetComponent<Camera>()).Where(c => c != null && c.enabled).ToArray();
+            get { return Engine.ActiveObjects().Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled && c.gameObject.tag == "MainCamera"); }
         }
 
         /// <summary>
