@@ -23,11 +23,11 @@ public class DesertLevelCreator : Assets.Scripts.World.BaseWorldCreator
 
     private void CreateCactus(Vector3 position) {
         // The int upper bound is exclusive, so Count lets every LandPrefabs entry be chosen.
-        int s = UnityEngine.Random.Range(0, LandPrefabs.Count);
-        float scaleTree = 1f;
-        var tree = (GameObject)Instantiate(LandPrefabs[s], position, Quaternion.identity);
-        tree.transform.localScale = new Vector3(scaleTree, scaleTree, scaleTree);
-        tree.AddComponent<RoadBlockController>();
+        int prefabIndex = UnityEngine.Random.Range(0, LandPrefabs.Count);
+        float scale = 1f;
+        var cactus = Instantiate(LandPrefabs[prefabIndex], position, Quaternion.identity);
+        cactus.transform.localScale = new Vector3(scale, scale, scale);
+        cactus.AddComponent<RoadBlockController>();
     }
 
     private void CreateBorders() {

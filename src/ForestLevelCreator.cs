@@ -26,10 +26,10 @@ public class ForestLevelCreator : Assets.Scripts.World.BaseWorldCreator
 
     private void CreateTree(Vector3 position) {
         // The int upper bound is exclusive, so Count lets every LandPrefabs entry be chosen.
-        int s = UnityEngine.Random.Range(0, LandPrefabs.Count);
+        int prefabIndex = UnityEngine.Random.Range(0, LandPrefabs.Count);
         // Random uniform scale gives trees of different size.
         float scaleTree = UnityEngine.Random.Range(0.3f, 0.5f);
-        var tree = (GameObject)Instantiate(LandPrefabs[s], position, Quaternion.identity);
+        var tree = Instantiate(LandPrefabs[prefabIndex], position, Quaternion.identity);
         tree.transform.localScale = new Vector3(scaleTree, scaleTree, scaleTree); 
         tree.AddComponent<RoadBlockController>();
     }
@@ -110,7 +110,7 @@ public class ForestLevelCreator : Assets.Scripts.World.BaseWorldCreator
 	// Создание двигающегося барьера по бокам.
     private void CreateLeftRigthMoveBarrier(float z)
     {
-        var leftRigthMoveBarrier = (GameObject)Instantiate(BarriersPrefabs[4], new Vector3(0f, 0.2f, z), Quaternion.identity);
+        var leftRigthMoveBarrier = Instantiate(BarriersPrefabs[4], new Vector3(0f, 0.2f, z), Quaternion.identity);
         // Copies the prefab's scale onto the instance explicitly.
         leftRigthMoveBarrier.transform.localScale = BarriersPrefabs[4].transform.localScale;
     }

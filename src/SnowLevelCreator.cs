@@ -25,8 +25,8 @@ public class SnowLevelCreator : Assets.Scripts.World.BaseWorldCreator
 
     private void CreateTree(Vector3 position) {
         // The int upper bound is exclusive, so Count lets every LandPrefabs entry be chosen.
-        int s = UnityEngine.Random.Range(0, LandPrefabs.Count);
-        var tree = (GameObject)Instantiate(LandPrefabs[s], position, Quaternion.identity);
+        int prefabIndex = UnityEngine.Random.Range(0, LandPrefabs.Count);
+        var tree = Instantiate(LandPrefabs[prefabIndex], position, Quaternion.identity);
         tree.AddComponent<RoadBlockController>();
     }
 

@@ -26,11 +26,11 @@ public class VulcanoLevelCreator : Assets.Scripts.World.BaseWorldCreator
 
     private void CreateStone(Vector3 position) {
         // The int upper bound is exclusive, so Count lets every LandPrefabs entry be chosen.
-        int s = UnityEngine.Random.Range(0, LandPrefabs.Count);
+        int prefabIndex = UnityEngine.Random.Range(0, LandPrefabs.Count);
         float scale = UnityEngine.Random.Range(0.5f, 1f);
-        var tree = (GameObject)Instantiate(LandPrefabs[s], position, Quaternion.identity);
-        tree.transform.localScale = new Vector3(scale, scale, scale);
-        tree.AddComponent<RoadBlockController>();
+        var stone = Instantiate(LandPrefabs[prefabIndex], position, Quaternion.identity);
+        stone.transform.localScale = new Vector3(scale, scale, scale);
+        stone.AddComponent<RoadBlockController>();
     }
 
     private void CreateBorders() {

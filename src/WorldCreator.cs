@@ -49,7 +49,7 @@ public class WorldCreator : MonoBehaviour {
         // One tile every 2 units from z = 2 while below zMax: 49 tiles for zMax 100.
         for (int z = 2; z < zMax; z = z + 2)
         {
-            var road = (GameObject)Instantiate(RoadPrefab, new Vector3(0, 0.02f, z), RoadPrefab.transform.rotation);
+            Instantiate(RoadPrefab, new Vector3(0, 0.02f, z), RoadPrefab.transform.rotation);
         }
     }
 
@@ -68,7 +68,7 @@ public class WorldCreator : MonoBehaviour {
     private void CreateBorders()
     {
         // Holds the previous pick. 0 means there is none yet.
-        int flag = 0;
+        int previousRandomB = 0;
         // Slots at z = 10, 17.5, 25, ...: 12 slots for zMax 100.
         for (float z = 10; z < zMax; z += 7.5f)
         {
@@ -76,12 +76,12 @@ public class WorldCreator : MonoBehaviour {
             // only as a bumped 7.
             int randomB = UnityEngine.Random.Range(1, 8);
 
-            if (flag != 0 && randomB == flag)
+            if (previousRandomB != 0 && randomB == previousRandomB)
             {
                 randomB++;
             }
             
-            flag = randomB;
+            previousRandomB = randomB;
 
             if (randomB == 1)
             {
@@ -163,74 +163,74 @@ public class WorldCreator : MonoBehaviour {
 
     private void CreateFullBlock(float z)
     {
-        var borderLevel = (GameObject)Instantiate(RoadBlockPrefabs[1], new Vector3(0, 0, z), RoadBlockPrefabs[1].transform.rotation);
+        var borderLevel = Instantiate(RoadBlockPrefabs[1], new Vector3(0, 0, z), RoadBlockPrefabs[1].transform.rotation);
         // Overrides the prefab scale: x becomes 1.8, while y and z are reset to 1.
         borderLevel.transform.localScale = new Vector3(1.8f, 1, 1);
     }
 
     private void CreateSmallLeftBlock(float z)
     {
-        var borderLevel = (GameObject)Instantiate(RoadBlockPrefabs[0], new Vector3(-0.5f, 0, z), RoadBlockPrefabs[0].transform.rotation);
+        var borderLevel = Instantiate(RoadBlockPrefabs[0], new Vector3(-0.5f, 0, z), RoadBlockPrefabs[0].transform.rotation);
         // Both side blocks reuse prefab 0 at x = ±0.5 and narrow x to 0.8.
         borderLevel.transform.localScale = new Vector3(0.8f, 1, 1);
     }
 
     private void CreateSmallRightBlock(float z)
     {
-        var borderLevel = (GameObject)Instantiate(RoadBlockPrefabs[0], new Vector3(0.5f, 0, z), RoadBlockPrefabs[0].transform.rotation);
+        var borderLevel = Instantiate(RoadBlockPrefabs[0], new Vector3(0.5f, 0, z), RoadBlockPrefabs[0].transform.rotation);
         borderLevel.transform.localScale = new Vector3(0.8f, 1, 1);
     }
 
     private void CreateFullSmall(float z)
     {
-        var borderLevel = (GameObject)Instantiate(RoadBlockPrefabs[2], new Vector3(0.7f, 0, z), RoadBlockPrefabs[2].transform.rotation);
+        Instantiate(RoadBlockPrefabs[2], new Vector3(0.7f, 0, z), RoadBlockPrefabs[2].transform.rotation);
 
     }
 
     private void CreateLeftSmall(float z)
     {
-        var borderLevel = (GameObject)Instantiate(RoadBlockPrefabs[3], new Vector3(-0.2f, 0, z), RoadBlockPrefabs[3].transform.rotation);
+        Instantiate(RoadBlockPrefabs[3], new Vector3(-0.2f, 0, z), RoadBlockPrefabs[3].transform.rotation);
 
     }
 
     private void CreateRightSmall(float z)
     {
-        var borderLevel = (GameObject)Instantiate(RoadBlockPrefabs[3], new Vector3(0.7f, 0, z), RoadBlockPrefabs[3].transform.rotation);
+        Instantiate(RoadBlockPrefabs[3], new Vector3(0.7f, 0, z), RoadBlockPrefabs[3].transform.rotation);
 
     }
 
     private void CreateWater(float z)
     {
-        var borderLevel = (GameObject)Instantiate(RoadBlockPrefabs[6], new Vector3(0, 0.03f, z), RoadBlockPrefabs[6].transform.rotation);
+        var borderLevel = Instantiate(RoadBlockPrefabs[6], new Vector3(0, 0.03f, z), RoadBlockPrefabs[6].transform.rotation);
 
         borderLevel.transform.localScale = RoadBlockPrefabs[6].transform.localScale;
     }
 
     private void CreateHeightBarrier(float z)
     {
-        var borderLevel = (GameObject)Instantiate(RoadBlockPrefabs[7], new Vector3(-0.3f, 0.9f, z), RoadBlockPrefabs[7].transform.rotation);
+        var borderLevel = Instantiate(RoadBlockPrefabs[7], new Vector3(-0.3f, 0.9f, z), RoadBlockPrefabs[7].transform.rotation);
         borderLevel.transform.localScale = RoadBlockPrefabs[7].transform.localScale;
     }
 
     private void CreateUpDownMoveRockBarrier(float z)
     {
-        var borderLevel = (GameObject)Instantiate(RoadBlockPrefabs[8], new Vector3(0f, -0.6f, z), Quaternion.identity);
+        Instantiate(RoadBlockPrefabs[8], new Vector3(0f, -0.6f, z), Quaternion.identity);
     }
 
     private void CreateHeight2Barrier(float z)
     {
-        var borderLevel = (GameObject)Instantiate(RoadBlockPrefabs[9], new Vector3(0.4f, 0.44f, z), RoadBlockPrefabs[9].transform.rotation);
+        var borderLevel = Instantiate(RoadBlockPrefabs[9], new Vector3(0.4f, 0.44f, z), RoadBlockPrefabs[9].transform.rotation);
         borderLevel.transform.localScale = RoadBlockPrefabs[9].transform.localScale;
     }
 
     private void CreateLeftRigthMoveRockBarrier(float z)
     {
-        var borderLevel = (GameObject)Instantiate(RoadBlockPrefabs[10], new Vector3(-0.6f, 0f, z), Quaternion.identity);
+        Instantiate(RoadBlockPrefabs[10], new Vector3(-0.6f, 0f, z), Quaternion.identity);
     }
 
     private void CreateBrokenTreeBarrier(float z)
     {
-        var borderLevel = (GameObject)Instantiate(RoadBlockPrefabs[11], new Vector3(0.2f, 0.02f, z), RoadBlockPrefabs[11].transform.rotation);
+        Instantiate(RoadBlockPrefabs[11], new Vector3(0.2f, 0.02f, z), RoadBlockPrefabs[11].transform.rotation);
     }
 
     private void CreateRocks()
@@ -252,7 +252,7 @@ public class WorldCreator : MonoBehaviour {
     {
         int prefabIndex = Random.Range(0, 15);
         float scaler = Random.Range(1f, 1.2f);
-        var rock = (GameObject)Instantiate(RocksPrefabs[prefabIndex], position, Quaternion.identity);
+        var rock = Instantiate(RocksPrefabs[prefabIndex], position, Quaternion.identity);
         rock.transform.localScale = new Vector3(scaler, scaler, scaler);
     }
 
@@ -275,7 +275,7 @@ public class WorldCreator : MonoBehaviour {
     {
         int prefabIndex = Random.Range(0, 15);
         float scaler = Random.Range(0.3f, 0.5f);
-        var tree = (GameObject)Instantiate(TreePrefabs[prefabIndex], position, Quaternion.identity);
+        var tree = Instantiate(TreePrefabs[prefabIndex], position, Quaternion.identity);
         tree.transform.localScale = new Vector3(scaler, scaler, scaler);
     }
 
@@ -284,41 +284,41 @@ public class WorldCreator : MonoBehaviour {
     /// </summary>
     private void CreateCoins()
     {
-        float xRigth = 0.7f;
-        // xLeft is the lane x. xRigth is passed as y, so every coin sits at height 0.7.
-        float xLeft = 0f;
-        int flag = 0;
+        // Every coin sits at height 0.7; x is its lane.
+        float y = 0.7f;
+        float x = 0f;
+        int coinCounter = 0;
         GameObject coin = GoldCoinPrefab;
         for (int z = 1; z < zMax; z = z + 2)
         {
-            Instantiate(coin, new Vector3(xLeft, xRigth, z + 0.5f), coin.transform.rotation);
+            Instantiate(coin, new Vector3(x, y, z + 0.5f), coin.transform.rotation);
 
             // The first run has 12 gold coins at x = 0. Runs of 11 then alternate: silver at -0.7,
             // gold at 0.7.
-            if (flag > 10)
+            if (coinCounter > 10)
             {
-                // An exact comparison holds because xLeft is only ever assigned this same literal.
-                if (xLeft == -0.7f)
+                // An exact comparison holds because x is only ever assigned this same literal.
+                if (x == -0.7f)
                 {
-                    xLeft = 0.7f;
+                    x = 0.7f;
                     coin = GoldCoinPrefab;
                 }
                 else
                 {
-                    xLeft = -0.7f;
+                    x = -0.7f;
                     coin = SilverCoinPrefab;
                 }
 
-                flag = 0;
+                coinCounter = 0;
             }
 
-            flag++;
+            coinCounter++;
         }
     }
 
     private void CreateLiveItem(float z)
     {
-        var live = (GameObject)Instantiate(LiveItemPrefab, new Vector3(0, 0.5f, z), LiveItemPrefab.transform.rotation);
+        Instantiate(LiveItemPrefab, new Vector3(0, 0.5f, z), LiveItemPrefab.transform.rotation);
     }
 
     private void CreateCactuses()
@@ -340,7 +340,7 @@ public class WorldCreator : MonoBehaviour {
     {
         int prefabIndex = Random.Range(0, 17);
         float scaler = 1f;
-        var tree = (GameObject)Instantiate(CactusesPrefabs[prefabIndex], position, Quaternion.identity);
-        tree.transform.localScale = new Vector3(scaler, scaler, scaler);
+        var cactus = Instantiate(CactusesPrefabs[prefabIndex], position, Quaternion.identity);
+        cactus.transform.localScale = new Vector3(scaler, scaler, scaler);
     }
 }

@@ -73,7 +73,7 @@ namespace Assets.Scripts.World {
 
 		private void CreateLiveItem(float z)
 		{
-            var lvitem = Instantiate(LiveItemPrefab, new Vector3(0f, 0.7f, z), LiveItemPrefab.transform.rotation);
+            Instantiate(LiveItemPrefab, new Vector3(0f, 0.7f, z), LiveItemPrefab.transform.rotation);
         }
 
 		/// <summary>

@@ -22,7 +22,7 @@ namespace Assets.Scripts.World
         {
             // Holds the previous pick. 0 means there is none yet, so the first slot may take any
             // kind.
-            int flag = 0;
+            int previousRandomB = 0;
             // Slots sit at z = 10, 17.5, 25, ... while below maxZ. A maxZ of 100 gives 12 slots.
             for (float z = 10; z < maxZ; z += 7.5f)
             {
@@ -31,12 +31,12 @@ namespace Assets.Scripts.World
 
                 // A repeat is bumped by one, so neighbouring slots never get the same kind. A
                 // repeated 8 becomes 9.
-                if (flag != 0 && randomB == flag)
+                if (previousRandomB != 0 && randomB == previousRandomB)
                 {
                     randomB++;
                 }
 
-                flag = randomB;
+                previousRandomB = randomB;
 
                 if (randomB == 1)
                 {
@@ -84,52 +84,52 @@ namespace Assets.Scripts.World
         private void CreateRightHeightBarrier(float z)
         {
             // Rotation comes from BarriersPrefabs[0], not from the prefab being placed.
-            var borderLevel = (GameObject)UnityEngine.Object.Instantiate(BarriersPrefabs[1], new UnityEngine.Vector3(0.5f, 0, z), BarriersPrefabs[0].transform.rotation);
+            Instantiate(BarriersPrefabs[1], new Vector3(0.5f, 0, z), BarriersPrefabs[0].transform.rotation);
         }
 
         private void CreateLeftHeightBarrier(float z)
         {
-            var borderLevel = (GameObject)UnityEngine.Object.Instantiate(BarriersPrefabs[1], new UnityEngine.Vector3(-0.5f, 0, z), BarriersPrefabs[0].transform.rotation);
+            Instantiate(BarriersPrefabs[1], new Vector3(-0.5f, 0, z), BarriersPrefabs[0].transform.rotation);
         }
 
         private void CreateSmallFullBarrier(float z)
         {
-            var borderLevel = (GameObject)UnityEngine.Object.Instantiate(BarriersPrefabs[0], new UnityEngine.Vector3(0, 0, z), UnityEngine.Quaternion.identity);
+            Instantiate(BarriersPrefabs[0], new Vector3(0, 0, z), Quaternion.identity);
 
         }
 
         private void CreateWoodMoveBarrier(float z)
         {
-            var borderLevel = (GameObject)UnityEngine.Object.Instantiate(BarriersPrefabs[4], new UnityEngine.Vector3(0, 0, z), UnityEngine.Quaternion.identity);
+            Instantiate(BarriersPrefabs[4], new Vector3(0, 0, z), Quaternion.identity);
 
         }
 
         private void CreateHightLeftBarrier(float z)
         {
-            var borderLevel = (GameObject)UnityEngine.Object.Instantiate(BarriersPrefabs[2], new UnityEngine.Vector3(-0.6f, 0, z), UnityEngine.Quaternion.identity);
+            Instantiate(BarriersPrefabs[2], new Vector3(-0.6f, 0, z), Quaternion.identity);
 
         }
 
         private void CreateHightRightBarrier(float z)
         {
-            var borderLevel = (GameObject)UnityEngine.Object.Instantiate(BarriersPrefabs[2], new UnityEngine.Vector3(0.6f, 0, z), UnityEngine.Quaternion.identity);
+            Instantiate(BarriersPrefabs[2], new Vector3(0.6f, 0, z), Quaternion.identity);
 
         }
 
         private void CreateHightCenterBarrier(float z)
         {
-            var borderLevel = (GameObject)UnityEngine.Object.Instantiate(BarriersPrefabs[2], new UnityEngine.Vector3(0f, 0, z), UnityEngine.Quaternion.identity);
+            Instantiate(BarriersPrefabs[2], new Vector3(0f, 0, z), Quaternion.identity);
 
         }
 
         private void CreateRotateWoodBarrier(float z)
         {
-            var borderLevel = (GameObject)UnityEngine.Object.Instantiate(BarriersPrefabs[5], new UnityEngine.Vector3(0, 0.34f, z), UnityEngine.Quaternion.identity);
+            Instantiate(BarriersPrefabs[5], new Vector3(0, 0.34f, z), Quaternion.identity);
         }
 
         private void CreateWoodArcBarrier(float z)
         {
-            var borderLevel = (GameObject)UnityEngine.Object.Instantiate(BarriersPrefabs[3], new UnityEngine.Vector3(0, 0, z), UnityEngine.Quaternion.identity);
+            Instantiate(BarriersPrefabs[3], new Vector3(0, 0, z), Quaternion.identity);
         }
     }
 }
