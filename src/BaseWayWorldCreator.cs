@@ -124,8 +124,8 @@ public class BaseWayWorldCreator : MonoBehaviour {
 
     private void ForwardToRight(int i) {
         _position.z += stepZ;
-        GameObject forwardToLeft = Instantiate(TurnPrefab, _position, Quaternion.identity);
-        forwardToLeft.name = $"ForwardToRight_{i}";
+        GameObject forwardToRight = Instantiate(TurnPrefab, _position, Quaternion.identity);
+        forwardToRight.name = $"ForwardToRight_{i}";
 
         int rnd = UnityEngine.Random.Range(0, 100);
         if (rnd > 50) {
@@ -157,7 +157,7 @@ public class BaseWayWorldCreator : MonoBehaviour {
         GameObject rightToForward = Instantiate(TurnPrefab, _position, Quaternion.identity);
         rightToForward.name = $"RightToForward_{i}";
         // A half-turn rotation for right-to-forward pieces.
-        rightToForward.transform.Rotate(Vector3.up, 90 + 90);
+        rightToForward.transform.Rotate(Vector3.up, 180);
 
         int rnd = UnityEngine.Random.Range(0, 100);
         if (rnd > 50) {
@@ -170,9 +170,9 @@ public class BaseWayWorldCreator : MonoBehaviour {
 
     private void LeftHorizontal(int i) {        
         _position.x -= stepX;
-        GameObject leftToForward = Instantiate(ForwardPrefab, _position, Quaternion.identity);
-        leftToForward.name = $"LeftHorizontal_{i}";
-        leftToForward.transform.Rotate(Vector3.up, 90);
+        GameObject leftHorizontal = Instantiate(ForwardPrefab, _position, Quaternion.identity);
+        leftHorizontal.name = $"LeftHorizontal_{i}";
+        leftHorizontal.transform.Rotate(Vector3.up, 90);
 
         int rnd = UnityEngine.Random.Range(0, 100);
         if (rnd > 50) {
@@ -185,10 +185,10 @@ public class BaseWayWorldCreator : MonoBehaviour {
 
     private void RightHorizontal(int i) {
         _position.x += stepX;
-        GameObject rightToForward = Instantiate(ForwardPrefab, _position, Quaternion.identity);
-        rightToForward.name = $"RightHorizontal_{i}";
+        GameObject rightHorizontal = Instantiate(ForwardPrefab, _position, Quaternion.identity);
+        rightHorizontal.name = $"RightHorizontal_{i}";
         // Horizontal pieces reuse the forward prefab turned 90 degrees to lie across x.
-        rightToForward.transform.Rotate(Vector3.up, 90);
+        rightHorizontal.transform.Rotate(Vector3.up, 90);
 
         int rnd = UnityEngine.Random.Range(0, 100);
         if (rnd > 50) {
