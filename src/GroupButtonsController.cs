@@ -36,7 +36,7 @@ public class GroupButtonsController : MonoBehaviour
 			float x = startX;
 			for (int xx = 0; xx < 3; xx++)
 			{
-				GameObject item = (GameObject) Instantiate (LevelButtonPrefab);
+				GameObject item = Instantiate (LevelButtonPrefab);
 				item.transform.SetParent(this.transform, false);
 				item.transform.localScale = new Vector3 (1, 1, 1);
 				item.GetComponent<RectTransform>().localPosition = new Vector3(x, y, 0);

@@ -197,8 +197,7 @@ namespace UnityGameApp
                 _rigidbody.velocity = Vector3.zero;
             } else
             {
-                float vel = 4.0f;
-                _rigidbody.velocity = Vector3.forward * vel;
+                _rigidbody.velocity = Vector3.forward * 4.0f;
             }
 
         }

@@ -407,14 +407,13 @@ namespace UnityGameApp
 
             if (FinishEffect != null)
             {
-                var fe = (GameObject)Instantiate(FinishEffect, new Vector3(endpos.x, 2.5f, endpos.z), Quaternion.identity);
+                var fe = Instantiate(FinishEffect, new Vector3(endpos.x, 2.5f, endpos.z), Quaternion.identity);
                 fe.transform.rotation = new Quaternion(90f, 0f, 0f, 0f);
                 fe.transform.localScale = new Vector3(.1f, .1f, .1f);
             }
             _animator.SetBool(AnimatorParameters.Dance, true);
             // Picks one of ten dance types: level 13 gives 3.
-            var pp = GameManager.instance.Score.Level % 10;
-             _animator.SetFloat(AnimatorParameters.DanceType, (float)pp);
+            _animator.SetFloat(AnimatorParameters.DanceType, GameManager.instance.Score.Level % 10);
                 _gameGuiController.ShowSkipButton();
            }
 
@@ -539,7 +538,7 @@ namespace UnityGameApp
             {
                 if (FailEffect != null)
                 {
-                    var item = (GameObject)Instantiate(FailEffect, position, Quaternion.identity);
+                    var item = Instantiate(FailEffect, position, Quaternion.identity);
                     HTSpriteSheet sp = item.GetComponent<HTSpriteSheet>();
                     sp.isOneShot = true;
                 }
@@ -554,7 +553,7 @@ namespace UnityGameApp
             {
                 if (HitEffect != null)
                 {
-                    var item = (GameObject)Instantiate(HitEffect, position, Quaternion.identity);
+                    var item = Instantiate(HitEffect, position, Quaternion.identity);
                     HTSpriteSheet sp = item.GetComponent<HTSpriteSheet>();
                     sp.isOneShot = true;
                 }
