@@ -7,11 +7,11 @@ public class NextLevelSceneController : MonoBehaviour
 {
 
 	public Text LevelNumber;
-	private float startTime;
+	private float elapsedTime;
 
 	void Awake()
 	{
-		startTime = 0;
+		elapsedTime = 0;
 	}
 
 	// Use this for initialization
@@ -28,17 +28,17 @@ public class NextLevelSceneController : MonoBehaviour
 		// and the game starts once the total passes 1.5 seconds.
 		if (GameManager.instance.AdClosed)
 		{
-			if (startTime == 0)
+			if (elapsedTime == 0)
 			{
 				SoundManagerController.instance.PlaySound (Common.Sounds.LevelUp);
-				startTime = Time.deltaTime;
+				elapsedTime = Time.deltaTime;
 			}
 			else 
 			{
-				startTime+= Time.deltaTime;
+				elapsedTime+= Time.deltaTime;
 			}
 			
-			if (startTime > 1.5)
+			if (elapsedTime > 1.5)
 			{
 				GameManager.instance.PlayGame();
 			}

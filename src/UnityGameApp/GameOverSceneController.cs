@@ -9,12 +9,12 @@ namespace UnityGameApp
 	/// </summary>
 	public class GameOverSceneController : SceneController
 	{
-		private float startTime;
+		private float elapsedTime;
 		private bool activate;
 
 		void Awake()
 		{
-			startTime = 0;
+			elapsedTime = 0;
 		}
 
 		// Use this for initialization
@@ -32,16 +32,16 @@ namespace UnityGameApp
 			{
 				// The first frame stores its delta and later frames add theirs. Once the total
 				// passes 1, activate stays true.
-				if (startTime == 0)
+				if (elapsedTime == 0)
 				{
-					startTime = Time.deltaTime;
+					elapsedTime = Time.deltaTime;
 				}
 				else 
 				{
-					startTime+= Time.deltaTime;
+					elapsedTime+= Time.deltaTime;
 				}
 				
-				if (startTime > 1)
+				if (elapsedTime > 1)
 				{
 					activate = true;
 				}
