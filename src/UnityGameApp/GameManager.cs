@@ -283,7 +283,7 @@ namespace UnityGameApp
 
         public void ShowLeaderBoard()
         {
-            GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI("YOUR_LEADERBOARD_ID");
+            GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI(GameConstants.leaderboard_leader_board);
         }
 
         public void RateApp()

@@ -49,7 +49,7 @@ namespace UnityGameApp
             _highScore = value;
             PlayerPrefs.SetInt(Settings.HighScore, _highScore);
             // Each set also reports to the leaderboard and ignores the result.
-            Social.ReportScore(_highScore, "YOUR_LEADERBOARD_ID", (bool success) => { });
+            Social.ReportScore(_highScore, GameConstants.leaderboard_leader_board, (bool success) => { });
         } }
 
         private List<int> _levelResults;
