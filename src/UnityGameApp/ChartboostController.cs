@@ -15,17 +15,17 @@ namespace UnityGameApp
 
         }
 
-        private void ChartboostCloseInterstitial(ChartboostSDK.CBLocation obj)
+        private void ChartboostCloseInterstitial(ChartboostSDK.CBLocation location)
         {
             GameManager.instance.AddToLog("ChartboostCloseInterstitial");
             AdClosed(this, new EventArgs());
         }
 
-        private void ChartboostFailToLoadInterstitial(ChartboostSDK.CBLocation arg1, ChartboostSDK.CBImpressionError arg2)
+        private void ChartboostFailToLoadInterstitial(ChartboostSDK.CBLocation location, ChartboostSDK.CBImpressionError error)
         {
             // Reschedules a cache request right after a failed load, so a later ShowInterstitial
             // may find an ad ready.
-            GameManager.instance.AddToLog("ChartboostCloseInterstitial: " + arg2.ToString());
+            GameManager.instance.AddToLog("ChartboostCloseInterstitial: " + error.ToString());
             AdFailedToLoad(this, new EventArgs());
             ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.Default);
         }
